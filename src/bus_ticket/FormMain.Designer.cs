@@ -223,6 +223,7 @@ namespace bus_ticket
             this.lv.UseCompatibleStateImageBehavior = false;
             this.lv.View = System.Windows.Forms.View.Details;
             this.lv.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.lv_ItemCheck);
+            this.lv.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.lv_ItemChecked);
             // 
             // columnHeader1
             // 

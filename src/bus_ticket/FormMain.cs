@@ -228,6 +228,14 @@ namespace bus_ticket
 
     }
 
+    private void lv_ItemChecked(object sender, ItemCheckedEventArgs e)
+    {
+      // Mono's ListViewItem ignores the NewValue that lv_ItemCheck sets, so a multi-bit choice that
+      // was unchecked there is checked again here.
+      if (!updating_lv && !e.Item.Checked && e.Item.Group.Tag != null)
+        e.Item.Checked = true;
+    }
+
     private void FormMain_Shown(object sender, EventArgs e)
     {
       // From here on, check changes are handled as user input.
