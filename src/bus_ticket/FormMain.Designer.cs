@@ -79,7 +79,7 @@ namespace bus_ticket
             this.getToolStripButton.Name = "getToolStripButton";
             this.getToolStripButton.Size = new System.Drawing.Size(52, 22);
             this.getToolStripButton.Text = "Read";
-            this.getToolStripButton.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.getToolStripButton.Click += new System.EventHandler(this.getToolStripButton_Click);
             // 
             // toolStripSeparator3
             // 

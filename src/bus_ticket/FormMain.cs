@@ -308,7 +308,7 @@ namespace bus_ticket
       }
     }
 		
-    private void toolStripButton1_Click(object sender, EventArgs e)
+    private void getToolStripButton_Click(object sender, EventArgs e)
     {
       read_fp();
     }
