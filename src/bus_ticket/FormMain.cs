@@ -34,7 +34,7 @@ namespace bus_ticket
 
       // A missing or empty stored model becomes "", which load_model_list takes to mean "select
       // the first model".
-      object model = Program.ReadRegistry(Registry.CurrentUser, @"SOFTWARE\Normevio\FPUser", "Model"); // if not stored return null
+      object model = Program.ReadRegistry(Registry.CurrentUser, Program.reg_base, Program.reg_model); // if not stored return null
       if ((model == null) || (model.ToString().Length == 0))
       {
         model = "";
@@ -100,7 +100,7 @@ namespace bus_ticket
       load_lv(mi.Tag.ToString());
 
       // Stores the key, not the display name.
-      Program.WriteRegistry(Registry.CurrentUser, @"SOFTWARE\Normevio\FPUser", "Model", mi.Tag, RegistryValueKind.String);
+      Program.WriteRegistry(Registry.CurrentUser, Program.reg_base, Program.reg_model, mi.Tag, RegistryValueKind.String);
     }
 
     private void load_lv(string model)
@@ -394,8 +394,8 @@ namespace bus_ticket
         portToolStripComboBox.Items.AddRange(ports);
       }
 
-      object port = Program.ReadRegistry(Registry.CurrentUser, @"SOFTWARE\Normevio\FPUser", "Port"); // if not stored return null
-      object speed = Program.ReadRegistry(Registry.CurrentUser, @"SOFTWARE\Normevio\FPUser", "Speed");
+      object port = Program.ReadRegistry(Registry.CurrentUser, Program.reg_base, "Port"); // if not stored return null
+      object speed = Program.ReadRegistry(Registry.CurrentUser, Program.reg_base, "Speed");
 
       if (port == null)
         port = "COM1";
@@ -441,8 +441,8 @@ namespace bus_ticket
       {
         // Failures here, including reading the factory number, are ignored; only OpenPort errors
         // reach the caller, and find_check relies on that.
-        Program.WriteRegistry(Registry.CurrentUser, @"SOFTWARE\Normevio\FPUser", "Port", portToolStripComboBox.Text, RegistryValueKind.String);
-        Program.WriteRegistry(Registry.CurrentUser, @"SOFTWARE\Normevio\FPUser", "Speed", Int32.Parse(speedToolStripComboBox.Text), RegistryValueKind.DWord);
+        Program.WriteRegistry(Registry.CurrentUser, Program.reg_base, "Port", portToolStripComboBox.Text, RegistryValueKind.String);
+        Program.WriteRegistry(Registry.CurrentUser, Program.reg_base, "Speed", Int32.Parse(speedToolStripComboBox.Text), RegistryValueKind.DWord);
         Program.fp_serial = fp.GetFactoryNumber();
       }
       catch (Exception) { }
