@@ -131,10 +131,7 @@ namespace bus_ticket
           // A bare name goes under a group headed with the form title.
           if (st.Length == 1)
           {
-              string[] temp = new string[2];
-              temp[0] = this.Text;
-              temp[1] = st[0];
-            st = temp;
+            st = new string[] { this.Text, st[0] };
           }
 
           if (st.Length > 1)
@@ -200,7 +197,6 @@ namespace bus_ticket
 
       ListViewItem lvi = lv.Items[e.Index];
       ListViewGroup lvg = lvi.Group;
-      and_xor at = ((and_xor)lvi.Tag);
 
       if (lvg.Tag == null) // one bit jumpers
         return;
@@ -261,15 +257,13 @@ namespace bus_ticket
             Normevio.FPException.lang = "en";
 
                 byte[] rec;
-                byte[] d1;
                 
                 // The kp path opens the port directly and skips init, so port, speed and serial
                 // number are not stored.
                 if (Program.kp) 
                 {
                     fp.OpenPort(portToolStripComboBox.Text, Int32.Parse(speedToolStripComboBox.Text), 0);
-                    d1 = new byte[2] { 0x02, 0x73 };
-                    rec = fp._KPCmd(d1, Program.param_len);
+                    rec = fp._KPCmd(new byte[] { 0x02, 0x73 }, Program.param_len);
                 }
                 else
                 {

@@ -98,7 +98,7 @@ namespace bus_ticket
             }
             // Only the returned count is read, which keeps the embedded null separators in the
             // string.
-            string local = Marshal.PtrToStringAnsi(pReturnedString, (int)bytesReturned).ToString();
+            string local = Marshal.PtrToStringAnsi(pReturnedString, (int)bytesReturned);
             Marshal.FreeCoTaskMem(pReturnedString);     //Free the allocated memory
 
             // The returned string is a double null terminated string so
